@@ -70,7 +70,8 @@ namespace Lornerix.Video.Plugin
                     var sValue = asVideoSettings.MediaID;
 
                     sValue += ";" + asVideoSettings.EmbedCode;
-                    sValue += ";" + asVideoSettings.SelectedID;
+                    // Fields 2 and 3 are placeholders as in the default, so the IDs sit at 4 and 5.
+                    sValue += ";0;0;" + asVideoSettings.SelectedID;
                     sValue += ";" + asVideoSettings.SelectedFolder;
                     String = sValue;
                 }
