@@ -36,7 +36,7 @@ var property = (PropertyString)Activator.CreateInstance(propertyType);
 property.ParseToSelf(args[1]);
 Console.WriteLine("Value: " + JsonSerializer.Serialize(property.Value, JsonSerializerOptions.Web));
 
-var editor = (EditorDescriptor)Activator.CreateInstance(CmsHost.EditorFor(propertyType));
+var editor = (EditorDescriptor)Activator.CreateInstance(CmsHost.EditorFor(property));
 var metadata = new ExtendedMetadata();
 editor.ModifyMetadata(metadata, propertyType.GetCustomAttributes());
 Console.WriteLine("ClientEditingClass: " + metadata.ClientEditingClass);
@@ -64,11 +64,10 @@ public static class CmsHost
     /// <summary>
     /// The descriptor registered for the property's value type under the property's UI hint.
     /// </summary>
-    public static Type EditorFor(Type propertyType)
+    public static Type EditorFor(PropertyString property)
     {
-        var valueType = ((PropertyString)Activator.CreateInstance(propertyType)).PropertyValueType;
-        var hint = propertyType.GetCustomAttribute<EditorHintAttribute>().UIHint;
+        var hint = property.GetType().GetCustomAttribute<EditorHintAttribute>().UIHint;
         return AddOnTypes.Single(t => t.GetCustomAttributes<EditorDescriptorRegistrationAttribute>()
-            .Any(r => r.TargetType == valueType && r.UIHint == hint));
+            .Any(r => r.TargetType == property.PropertyValueType && r.UIHint == hint));
     }
 }

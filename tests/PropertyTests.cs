@@ -2,6 +2,7 @@
  * Tests the add-on's jobs through its own classes, joined as the example host joins them, then
  * the rules and error paths that the two property types rest on.
  */
+using EPiServer.Core;
 using EPiServer.PlugIn;
 using EPiServer.Shell.ObjectEditing;
 using System;
@@ -25,7 +26,7 @@ namespace Lornerix.Video.Plugin.Tests
             Assert.Equal(displayName, plugIn.DisplayName);
             Assert.Equal(description, plugIn.Description);
             Assert.Contains(type, CmsHost.PropertyTypes());
-            Assert.Equal(editor, CmsHost.EditorFor(type));
+            Assert.Equal(editor, CmsHost.EditorFor((PropertyString)Activator.CreateInstance(type)));
         }
 
         [Fact]
