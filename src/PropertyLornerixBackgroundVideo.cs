@@ -39,7 +39,7 @@ namespace Lornerix.Video.Plugin
                 var arrsettings = String.Split(';');
 
                 result.MediaID = arrsettings[0];
-                result.EmbedCode = arrsettings[1];
+                result.EmbedCode = arrsettings.Length > 1 ? arrsettings[1] : null;
                 result.SelectedFolder = 0;
                 result.SelectedID = 0;
 
